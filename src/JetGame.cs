@@ -110,7 +110,7 @@ public class JetGame : Game {
         StartCoroutine(playMusic("kampfjet", 0f));
         flying = true;
         head.trackRotation = false;
-        head.transform.rotation = new Quaternion(0, 0, 0, 0);
+        head.transform.rotation = Quaternion.identity;
         target.SetActive(false);
         events.SetActive(false);
         pauseMenu.SetActive(false);

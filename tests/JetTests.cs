@@ -141,6 +141,7 @@ public class JetTests
         s.game.resume();
         Steps(1);
         Assert.Equal(6, s.jet.speed);
+        Assert.Equal(Quaternion.identity, s.game.head.transform.rotation);
         Assert.Equal(at.z + 6, s.jetObject.transform.position.z, 3);
         Assert.False(s.pauseMenu.active);
         Assert.True(s.game.pauseButton.active && s.game.overlayUI.active);
