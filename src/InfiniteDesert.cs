@@ -13,11 +13,11 @@ public class InfiniteDesert : MonoBehaviour {
 	/// </summary>
 	public Terrain[] tmp;
 	private Terrain[,] terrains = new Terrain[3,3];
-	private int oldI, oldY;
+	private int oldI, oldJ;
 
 	void Start () {
         // The object is taken to start over the centre tile [1,1].
-        oldI = oldY = 1;
+        oldI = oldJ = 1;
         for (int i = 0; i < 9; i++)
         {
             terrains[i / 3, i % 3] = tmp[i];
@@ -28,7 +28,7 @@ public class InfiniteDesert : MonoBehaviour {
         Vector3 pos = flyObject.transform.position;
         // Recheck only after leaving the current tile. The comparisons include the edges, so
         // sitting exactly on an edge rescans every step.
-        if (pos.x <= terrains[oldI, oldY].transform.position.x || pos.x >= terrains[oldI, oldY].transform.position.x + terrains[oldI, oldY].terrainData.size.x || pos.z <= terrains[oldI, oldY].transform.position.z || pos.z >= terrains[oldI, oldY].transform.position.z + terrains[oldI, oldY].terrainData.size.z)
+        if (pos.x <= terrains[oldI, oldJ].transform.position.x || pos.x >= terrains[oldI, oldJ].transform.position.x + terrains[oldI, oldJ].terrainData.size.x || pos.z <= terrains[oldI, oldJ].transform.position.z || pos.z >= terrains[oldI, oldJ].transform.position.z + terrains[oldI, oldJ].terrainData.size.z)
         {
             for (int i = 0; i < 3; i++)
             {
@@ -53,12 +53,12 @@ public class InfiniteDesert : MonoBehaviour {
                                         updateTerrains(1, (i + 2) % 3);
                                     // The second index runs along z. A diagonal move runs both an
                                     // x check and a z check in the same call.
-                                    if (((j - oldY) + 3) % 3 == 1)
+                                    if (((j - oldJ) + 3) % 3 == 1)
                                         updateTerrains(2, (j + 1) % 3);
-                                    if (((j - oldY) + 3) % 3 == 2)
+                                    if (((j - oldJ) + 3) % 3 == 2)
                                         updateTerrains(4, (j + 2) % 3);
                                     oldI = i;
-                                    oldY = j;
+                                    oldJ = j;
                                     return;
                                 }
                             }
