@@ -76,7 +76,7 @@ public class JetGame : Game {
         pauseButton.SetActive(false);
         fly.gameObject.SetActive(false);
         explosion = Instantiate(explosion);
-        explosion.transform.position = new Vector3(fly.gameObject.transform.position.x, fly.gameObject.transform.position.y, fly.gameObject.transform.position.z);
+        explosion.transform.position = fly.transform.position;
         Destroy(explosion, 3.08f);
         // score.text must hold an integer, or int.Parse throws.
         if (int.Parse(score.text) > highscore)
